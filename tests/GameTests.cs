@@ -77,8 +77,9 @@ public class GameTests
 	public void SkidMarksShowOnlyWhileTheBrakeIsHeld()
 	{
 		Program.Load("race");
-		Assert.DoesNotContain("SkidMarks_", Program.Frame(""));
 		Assert.Equal(5, Program.Frame("hold 70 70").Split("SkidMarks_").Length);
+		Assert.DoesNotContain("SkidMarks_", Program.Frame(""));
+		Program.Frame("hold 70 70");
 		Assert.DoesNotContain("SkidMarks_", Program.Frame("hold 730 70"));
 	}
 
