@@ -116,7 +116,7 @@ public static class Program
 		Button("Accelerate_UI", 680).gameObject.AddComponent<UIButton>();
 		SkidMarks("Left_SkidMarks");
 		SkidMarks_Left skids = SkidMarks("Right_SkidMarks");
-		new GameObject("BackPress").AddComponent<BackpressButton>().skids = skids;
+		new GameObject("BackPress").AddComponent<BackPressButton>().skids = skids;
 		new GameObject("RacePress").AddComponent<RacePressButton>().skids = skids;
 	}
 

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Shows both sets of skid marks while the brake is held and hides them once it is released.
 /// </summary>
-public class BackpressButton : UnityEngine.MonoBehaviour
+public class BackPressButton : UnityEngine.MonoBehaviour
 {
 	
 	public UIButton brake;

@@ -33,7 +33,7 @@ public class RaceDetail : UnityEngine.MonoBehaviour
 	}
 	void Update()
 	{
-		
+		SwitchCars();
 		lapField.text=laps.ToString();
 		opponentField.text=opponents.ToString();
 		if (Input.GetMouseButtonDown(0))																								

@@ -42,6 +42,8 @@ public class GameTests
 	public void TrackMenuShowsOneTrackAndStartsTheRace()
 	{
 		Program.Load("tracks");
+		Assert.Contains("TrackMenu Track2 Laps", Program.Frame("RightArrow"));
+		Assert.Contains("TrackMenu Track1 Laps", Program.Frame("LeftArrow"));
 		Assert.Contains("TrackMenu Track2 Laps", Program.Frame("Next"));
 		Assert.Contains("TrackMenu Track1 Laps", Program.Frame("Prev"));
 		Program.Frame("AddOpponent MinusLap");
