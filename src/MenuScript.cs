@@ -72,7 +72,6 @@ public class MenuScript : UnityEngine.MonoBehaviour
 			{
 				StartCoroutine(Load());
 				BeginRace();
-				Application.LoadLevel(2);
                 
                     
 			}

@@ -70,7 +70,7 @@ public class PlayerCamera : MonoBehaviour
 		{
 			if((target.GetComponent<Car_Controller>().reversing && target.GetComponent<Car_Controller>().currentSpeed>3)|| Input.GetKey(KeyCode.C))
 			{
-				wantedRotationAngle = target.eulerAngles.y;
+				wantedRotationAngle = target.eulerAngles.y + 180;
 			}
 			else
 			{
@@ -81,7 +81,7 @@ public class PlayerCamera : MonoBehaviour
 		{
 			if(Input.GetKey(KeyCode.C))
 			{
-				wantedRotationAngle = target.eulerAngles.y;
+				wantedRotationAngle = target.eulerAngles.y + 180;
 			}
 			else
 			{

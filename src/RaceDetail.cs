@@ -43,7 +43,6 @@ public class RaceDetail : UnityEngine.MonoBehaviour
 			{
 				StartCoroutine(Load());
 				BeginRace();
-				Application.LoadLevel(4);
 			}
 		}
 		

@@ -31,7 +31,7 @@ public class GameTests
 	{
 		Program.Load("menu");
 		Program.Frame("RightArrow AddLap toggle");
-		Assert.Equal(">", Program.Frame("click 400 60"));
+		Assert.EndsWith("LoadLevel Race\n", Printed(() => Assert.Equal(">", Program.Frame("click 400 60"))));
 		Assert.Equal("Car2", PlayerPrefs.GetString("PlayerCar"));
 		Assert.Equal(4, PlayerPrefs.GetInt("Laps"));
 		Assert.Equal(3, PlayerPrefs.GetInt("Opponents"));
@@ -47,7 +47,7 @@ public class GameTests
 		Assert.Contains("TrackMenu Track2 Laps", Program.Frame("Next"));
 		Assert.Contains("TrackMenu Track1 Laps", Program.Frame("Prev"));
 		Program.Frame("AddOpponent MinusLap");
-		Assert.Equal(">", Program.Frame("click 400 60"));
+		Assert.EndsWith("LoadLevel Race\n", Printed(() => Assert.Equal(">", Program.Frame("click 400 60"))));
 		Assert.Equal(2, PlayerPrefs.GetInt("Laps"));
 		Assert.Equal(4, PlayerPrefs.GetInt("Opponents"));
 		Assert.Equal(2, PlayerPrefs.GetInt("RaceType"));
@@ -107,6 +107,19 @@ public class GameTests
 		Program.Load("tracks");
 		Program.Frame("toggle click 400 60");
 		Assert.Equal(1, PlayerPrefs.GetInt("RaceType"));
+	}
+
+	/// <summary>
+	/// What the engine prints while the action runs, with the last level loaded at its end.
+	/// </summary>
+	static string Printed(System.Action action)
+	{
+		System.IO.TextWriter console = System.Console.Out;
+		System.IO.StringWriter printed = new System.IO.StringWriter();
+		System.Console.SetOut(printed);
+		action();
+		System.Console.SetOut(console);
+		return printed.ToString();
 	}
 
 	[Fact]
