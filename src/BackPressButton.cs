@@ -9,13 +9,13 @@ public class BackPressButton : UnityEngine.MonoBehaviour
 	public UIButton brake;
 
 	public SkidMarks_Left skids;
-	SkidMarks_Left skidMarkss;
+	SkidMarks_Left skidMarks;
 
 	
 
 	void Start () 
 	{
-		skidMarkss=GameObject.Find("Left_SkidMarks").GetComponent<SkidMarks_Left>();
+		skidMarks=GameObject.Find("Left_SkidMarks").GetComponent<SkidMarks_Left>();
 		// Brake_UI is looked up only when some UIButton exists in the scene; otherwise the
 		// inspector value is kept.
 		if(FindObjectOfType(typeof(UIButton)))
@@ -36,9 +36,9 @@ public class BackPressButton : UnityEngine.MonoBehaviour
 			skids.left.SetActive(true);
 				print("BackPress::"+skids);
 			
-			skidMarkss.left.SetActive(true);
-			skidMarkss.right.SetActive(true);
-			print("brake SkidMArks: Down :"+skidMarkss.right);
+			skidMarks.left.SetActive(true);
+			skidMarks.right.SetActive(true);
+			print("brake SkidMArks: Down :"+skidMarks.right);
 		}
 
 		
@@ -46,8 +46,8 @@ public class BackPressButton : UnityEngine.MonoBehaviour
 		{
 			skids.left.SetActive(false);
 			skids.right.SetActive(false);
-			skidMarkss.left.SetActive(false);
-			skidMarkss.right.SetActive(false);
+			skidMarks.left.SetActive(false);
+			skidMarks.right.SetActive(false);
 			print("brake SkidMArks: up :"+skids);
 		}
 	}
