@@ -33,7 +33,7 @@ public class RaceDetail : UnityEngine.MonoBehaviour
 	}
 	void Update()
 	{
-		SwitchCars();
+		SwitchTracks();
 		lapField.text=laps.ToString();
 		opponentField.text=opponents.ToString();
 		if (Input.GetMouseButtonDown(0))																								
@@ -48,7 +48,7 @@ public class RaceDetail : UnityEngine.MonoBehaviour
 		
 	}
 	
-	void SwitchCars()
+	void SwitchTracks()
 	{
 		if (Input.GetKeyDown(KeyCode.LeftArrow))
 			Prev();
