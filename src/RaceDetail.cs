@@ -18,7 +18,7 @@ public class RaceDetail : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// Index of the visible track, kept within 0 to 3 by Next and Prev.
 	/// </summary>
-	private int count;
+	private int trackIndex;
 	private int index;
 	
 	private int laps = 3;
@@ -88,30 +88,30 @@ public class RaceDetail : UnityEngine.MonoBehaviour
 	
 	public void Next()
 	{
-		count++;
-		if(count>3)
+		trackIndex++;
+		if(trackIndex>3)
 		{
-			count=3;
+			trackIndex=3;
 		}
-		// Every track is hidden first, so only the one at count stays visible.
+		// Every track is hidden first, so only the one at trackIndex stays visible.
 		for(int i =0;i<tracks.Length;i++)
 		{
 			tracks[i].SetActive(false);
 		}
-		tracks[count].SetActive(true);
+		tracks[trackIndex].SetActive(true);
 	}
 	public void Prev()
 	{
-		count--;
-		if(count<=0)
+		trackIndex--;
+		if(trackIndex<=0)
 		{
-			count=0;
+			trackIndex=0;
 		}
 		for(int i =0;i<tracks.Length;i++)
 		{
 			tracks[i].SetActive(false);
 		}
-		tracks[count].SetActive(true);
+		tracks[trackIndex].SetActive(true);
 	}
 	public void BeginRace()																						
 	{
